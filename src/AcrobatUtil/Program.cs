@@ -30,7 +30,7 @@ namespace AcrobatUtil {
                 } else if (action == "print") {
                     string document = args[1];
                     string password = args[2];
-                    string[] pages = args[3].Split(new[] { ',' });
+                    string[] pages = args[3].Split(',');
                     List<int> pages_to_print = new List<int>();
                     foreach (string page in pages) {
                         pages_to_print.Add(int.Parse(page));
